@@ -1,0 +1,28 @@
+namespace EVLAVEL
+{
+    using System;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Delegate callback.
+    /// </summary>
+    /// <param name="handle">The first parameter of callback function.</param>
+    /// <param name="strptr">The second parameter of callback function.</param>
+    /// <param name="count">The count.</param>
+    /// <returns>The call back return value.</returns>
+    public delegate int StdioCallBack(IntPtr handle, IntPtr strptr, int count);
+
+    /// <summary>
+    /// To Identify the Job is Whether 2 PDFs are merging or other operation
+    /// </summary>
+    public enum ActionType
+    {
+        /// <summary>
+        /// Stored values depend on this order, so new members go at the end.
+        /// </summary>
+        Delete = 0,
+        Draganddrop,
+        CutandPaste,
+        Insert
+    };
+}
