@@ -9,8 +9,6 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
-using EVLAVEL.SelectUserGroupFrmDelidng;
-using SOLVIMEX_SDK;
 namespace EVLAVEL
 {
     public partial class ArrangePageWindow : Form

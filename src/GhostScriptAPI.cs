@@ -12,17 +12,4 @@ namespace EVLAVEL
     /// <returns>The call back return value.</returns>
     public delegate int StdioCallBack(IntPtr handle, IntPtr strptr, int count);
 
-    /// <summary>
-    /// To Identify the Job is Whether 2 PDFs are merging or other operation
-    /// </summary>
-    public enum ActionType
-    {
-        /// <summary>
-        /// Stored values depend on this order, so new members go at the end.
-        /// </summary>
-        Delete = 0,
-        Draganddrop,
-        CutandPaste,
-        Insert
-    };
 }

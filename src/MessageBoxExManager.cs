@@ -38,6 +38,14 @@ namespace EVLAVEL
 		{
 			return new MessageBoxEx();
 		}
+
+		/// <summary>
+		/// The text of a standard button.
+		/// </summary>
+		public static string GetStandardButtonText(MessageBoxExButtons button)
+		{
+			return (string)_standardButtonsText[button.ToString()];
+		}
 		#endregion
 	}
 }

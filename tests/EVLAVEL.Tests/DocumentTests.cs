@@ -1,0 +1,71 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EVLAVEL;
+using Xunit;
+
+namespace EVLAVEL.Tests
+{
+    public class DocumentTests
+    {
+        [Fact]
+        public void EachFileOpensInItsOwnWindowWithOneLabelledTilePerPage()
+        {
+            string tiff = TestDocuments.Tiff(3);
+            string png = TestDocuments.Save(new Bitmap(50, 40), "one.png");
+            using (ScanApplication app = TestDocuments.Open(tiff, png))
+            {
+                Childwindow[] documents = app.MdiChildren.Cast<Childwindow>().ToArray();
+                Assert.Equal(new[] { "3pages.tif", "one.png" }, documents.Select(d => d.Text));
+                Assert.Equal(new[] { 3, 1 }, documents.Select(d => d.listOfusercntl.Count));
+
+                Childwindow document = documents[0];
+                Assert.Equal(new[] { "1", "2", "3" }, TestDocuments.Labels(document));
+                Assert.Equal(document.GetElementsOfFlowLayout(), document.listOfusercntl);
+                Assert.Equal(3, document.numOfUserCtrl);
+                Assert.Equal(TestDocuments.Colors(1, 2, 3), TestDocuments.ColorsOf(document));
+                foreach (Picboxwitlabelcontrol tile in document.listOfusercntl)
+                {
+                    using (Image thumbnail = Image.FromFile(tile.picbox.ImageLocation))
+                    {
+                        Assert.True(thumbnail.Width <= tile.picbox.Width - 8 && thumbnail.Height <= tile.picbox.Height - 8);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void ClicksAndSelectAllSelectPagesAndEnableWhatActsOnThem()
+        {
+            using (ScanApplication app = TestDocuments.Open())
+            {
+                Assert.False(app.selectAllToolStripMenuItem.Enabled);
+                Assert.False(app.arrangePagesToolStripMenuItem.Enabled);
+
+                Childwindow document = app.OpenDocument(TestDocuments.Tiff(3));
+                Picboxwitlabelcontrol[] tiles = document.listOfusercntl.ToArray();
+                Assert.True(app.arrangePagesToolStripMenuItem.Enabled);
+                Assert.False(app.deletePagesToolStripMenuItem.Enabled);
+                Assert.False(document.deleteToolStripMenuItem.Enabled);
+
+                TestDocuments.Click(tiles[1], MouseButtons.Left);
+                Assert.Equal(new[] { tiles[1] }, document.selectedControls);
+                Assert.Equal(new[] { SystemColors.Control, SystemColors.Highlight, SystemColors.Control }, tiles.Select(t => t.picbox.BackColor));
+                Assert.True(app.deletePagesToolStripMenuItem.Enabled);
+                Assert.True(document.deleteToolStripMenuItem.Enabled);
+
+                app.selectAllToolStripMenuItem.PerformClick();
+                Assert.Equal(tiles, document.selectedControls);
+                Assert.All(tiles, t => Assert.Equal(SystemColors.Highlight, t.picbox.BackColor));
+
+                // A right-click keeps the selection for the context menu; a left click selects one page.
+                TestDocuments.Click(tiles[0], MouseButtons.Right);
+                Assert.Equal(3, document.selectedControls.Count);
+                TestDocuments.Click(tiles[2], MouseButtons.Left);
+                Assert.Equal(new[] { tiles[2] }, document.selectedControls);
+                Assert.Equal(SystemColors.Control, tiles[0].picbox.BackColor);
+            }
+        }
+    }
+}
