@@ -144,7 +144,7 @@ namespace EVLAVEL
 		    // written.
 		    MapiFileDescriptor mapiFileDesc=new MapiFileDescriptor();
 		    mapiFileDesc.position=-1;
-		    int ptr=(int)intPtr;
+		    long ptr=(long)intPtr;
 
 		    foreach (string strAttachment in m_attachments)
 		    {
@@ -172,7 +172,7 @@ namespace EVLAVEL
 			
 		    if (msg.Files!=IntPtr.Zero)
 		    {
-                int ptr = (int)(IntPtr)msg.Files;
+                long ptr = (long)msg.Files;
 			    
                 for (int i=0;i<msg.FileCount;i++)
 			    {
