@@ -236,14 +236,12 @@ namespace EVLAVEL
         }
 
         /// <summary>
-        /// Removes the selected pages, each recorded for Undo. They are taken from the last page
-        /// back, each recorded at its index at that moment, so that Undo (last in, first out) puts
-        /// the first of them back first and every page returns to its own place.
+        /// Removes the selected pages. Each is recorded for Undo at its index at the moment it
+        /// goes, so Undo (last in, first out) puts every page back at its own place.
         /// </summary>
         public void DeleteSelectedPages()
         {
             List<Picboxwitlabelcontrol> pages = new List<Picboxwitlabelcontrol>(selectedControls);
-            pages.Sort((a, b) => listOfusercntl.IndexOf(b).CompareTo(listOfusercntl.IndexOf(a)));
             ScanApplication scanApp = (ScanApplication)MdiParent;
             foreach (Picboxwitlabelcontrol tile in pages)
             {
