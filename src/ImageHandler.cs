@@ -100,7 +100,7 @@ namespace EVLAVEL
                             System.Drawing.Imaging.EncoderParameter myEncoderParameter = new System.Drawing.Imaging.EncoderParameter(myEncoder, 50L);
                             myEncoderParameters.Param[0] = myEncoderParameter;
                             System.Drawing.Imaging.ImageCodecInfo imageEncoder = this.GetEncoder(System.Drawing.Imaging.ImageFormat.Jpeg);
-                            tempfile = System.IO.Path.GetTempPath() + "\\Temp.Jpeg";
+                            tempfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Temp.Jpeg");
                             using (Bitmap bitmaptemp = new Bitmap(m_currentBitmap))
                             {
                                 bitmaptemp.Save(tempfile, imageEncoder, myEncoderParameters);

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using EVLAVEL;
 using Xunit;
@@ -27,24 +26,36 @@ namespace EVLAVEL.Tests
             return page;
         }
 
-        static double SkewOf(Bitmap page)
+        static double SkewOf(string file)
         {
-            gmseDeskew deskew = new gmseDeskew();
-            deskew.New(page);
-            return deskew.GetSkewAngle();
+            using (Bitmap page = new Bitmap(file))
+            {
+                gmseDeskew deskew = new gmseDeskew();
+                deskew.New(page);
+                return deskew.GetSkewAngle();
+            }
         }
 
         [Fact]
-        public void DeSkrewLevelsAPageDrawnAtThreeDegrees()
+        public void TiltSkewLevelsAPageDrawnAtThreeDegrees()
         {
-            using (Bitmap page = LinesAt(3f))
+            using (ScanApplication app = TestDocuments.Open(TestDocuments.Save(LinesAt(3f), "tilted.png")))
             {
-                Assert.InRange(SkewOf(page), 2.7, 3.3);
-                ImageHandler handler = new ImageHandler();
-                handler.CurrentBitmap = page;
-                handler.DeSkrew(RotateFlipType.RotateNoneFlipNone);
-                Assert.InRange(SkewOf(handler.CurrentBitmap), -0.5, 0.5);
-                Assert.Equal(page.Size, handler.CurrentBitmap.Size);
+                Childwindow document = (Childwindow)app.ActiveMdiChild;
+                Picboxwitlabelcontrol tile = document.listOfusercntl[0];
+                string pageFile = document.GetPageFile(tile);
+                Assert.InRange(SkewOf(pageFile), 2.7, 3.3);
+                using (PreviewWindow preview = new PreviewWindow(document, tile))
+                {
+                    preview.Show(app);
+                    preview.tiltSkewToolStripButton.PerformClick();
+                }
+                Assert.InRange(SkewOf(pageFile), -0.5, 0.5);
+                using (Image page = Image.FromFile(pageFile))
+                {
+                    Assert.Equal(new Size(600, 500), page.Size);
+                }
+                Assert.Equal("tilted.png*", document.Text);
             }
         }
     }
