@@ -85,13 +85,14 @@ namespace EVLAVEL
                     }
                     image.SelectActiveFrame(frames, i);
                     string baseName = Path.Combine(m_sWorkFolder, string.Format("Page{0:D4}", i + 1));
+                    string thumbnailFile = baseName + ".png";
                     using (Bitmap page = new Bitmap(image))
                     {
                         page.Save(baseName + PageFileExtension, ImageFormat.Tiff);
-                        SaveThumbnail(page, baseName + ".png", tile);
+                        SaveThumbnail(page, thumbnailFile, tile);
                     }
                     tile.Name = Path.GetFileName(baseName);
-                    tile.picbox.ImageLocation = baseName + ".png";
+                    tile.picbox.ImageLocation = thumbnailFile;
                     tile.labelpageno.Text = (i + 1).ToString();
                     tile.changeLabelShape(tile.labelpageno);
                     flowLayoutPanel1.Controls.Add(tile);

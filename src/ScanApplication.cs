@@ -176,11 +176,11 @@ namespace EVLAVEL
         private void arrangePagesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Childwindow child = ActiveMdiChild as Childwindow;
-            if ((child == null) || (child.listOfusercntl.Count == 0))
+            if (child == null)
             {
                 return;
             }
-            // Its handlers read the document through Owner.ActiveMdiChild.
+            // The item is enabled only for a document with pages. Its handlers read the document through Owner.ActiveMdiChild.
             using (ArrangePageWindow arrangePageWindow = new ArrangePageWindow(child, child.listOfusercntl))
             {
                 arrangePageWindow.ShowDialog(this);
