@@ -36,6 +36,22 @@ namespace EVLAVEL.Tests
         }
 
         [Fact]
+        public void AFileOfMoreThan150PagesOpensItsFirst150AndSaysSoOnce()
+        {
+            string tiff = TestDocuments.WriteTiff(151, "long.tif");
+            ScanApplication app = null;
+            Form[] shown = TestDocuments.AnswerModalBoxes(delegate { app = TestDocuments.Open(tiff); }, box => box.Close()).ToArray();
+            using (app)
+            {
+                Childwindow document = (Childwindow)app.ActiveMdiChild;
+                Assert.Equal(Enumerable.Range(1, 150).Select(n => n.ToString()), TestDocuments.Labels(document));
+                Assert.Equal(document.GetElementsOfFlowLayout(), document.listOfusercntl);
+                Assert.Equal(150, document.numOfUserCtrl);
+                Assert.Equal(DefaultLocalizationStrings.IDS_MAX_PAGES, TestDocuments.MessageOf(shown.Single()));
+            }
+        }
+
+        [Fact]
         public void ClicksAndSelectAllSelectPagesAndEnableWhatActsOnThem()
         {
             using (ScanApplication app = TestDocuments.Open())

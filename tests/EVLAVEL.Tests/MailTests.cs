@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using EVLAVEL;
 using Microsoft.Win32;
 using Xunit;
@@ -41,6 +42,19 @@ namespace EVLAVEL.Tests
                 }));
                 Assert.Empty(Directory.GetFiles(Path.GetTempPath(), "2pages_*.tif"));
             }
+        }
+
+        [Fact]
+        public void SendWithNoDocumentSaysSoAndMailsNothing()
+        {
+            string outbox = Path.Combine(TestDocuments.NewFolder(), "outbox");
+            Environment.SetEnvironmentVariable("MAPI_OUTBOX", outbox);
+            using (ScanApplication app = TestDocuments.Open())
+            {
+                Form[] shown = TestDocuments.AnswerModalBoxes(app.sendToolStripMenuItem.PerformClick, box => box.Close()).ToArray();
+                Assert.Equal(DefaultLocalizationStrings.IDS_NO_IMG_FILE_SEND, TestDocuments.MessageOf(shown.Single()));
+            }
+            Assert.False(Directory.Exists(outbox) && Directory.EnumerateFileSystemEntries(outbox).Any());
         }
 
         [Fact]

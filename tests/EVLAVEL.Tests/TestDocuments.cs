@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -7,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EVLAVEL;
+using Xunit;
 
 namespace EVLAVEL.Tests
 {
@@ -30,6 +32,36 @@ namespace EVLAVEL.Tests
         public static string Tiff(int pages)
         {
             return Path.Combine(Path.GetDirectoryName(typeof(TestDocuments).Assembly.Location), "data", pages + "pages.tif");
+        }
+
+        /// <summary>
+        /// An uncompressed TIFF of pages of one grey pixel each (libgdiplus writes no multi-page TIFF).
+        /// </summary>
+        public static string WriteTiff(int pages, string name)
+        {
+            string file = Path.Combine(NewFolder(), name);
+            // Tag, value: width, height, bits per sample, no compression, black is zero, strip offset,
+            // samples per pixel, rows per strip, strip byte count.
+            int[,] tags = { { 256, 1 }, { 257, 1 }, { 258, 8 }, { 259, 1 }, { 262, 1 }, { 273, 8 }, { 277, 1 }, { 278, 1 }, { 279, 1 } };
+            using (BinaryWriter tiff = new BinaryWriter(File.Create(file)))
+            {
+                // Header with the first directory at 12, then the pixel at 8 that every page's strip is.
+                tiff.Write(new byte[] { (byte)'I', (byte)'I', 42, 0, 12, 0, 0, 0, 128, 128, 128, 128 });
+                for (int page = 0; page < pages; ++page)
+                {
+                    tiff.Write((short)tags.GetLength(0));
+                    for (int tag = 0; tag < tags.GetLength(0); ++tag)
+                    {
+                        // Type SHORT, count 1, the value in the first two bytes of the field.
+                        tiff.Write((short)tags[tag, 0]);
+                        tiff.Write((short)3);
+                        tiff.Write(1);
+                        tiff.Write(tags[tag, 1]);
+                    }
+                    tiff.Write((page + 1 < pages) ? (int)tiff.BaseStream.Position + 4 : 0);
+                }
+            }
+            return file;
         }
 
         public static string Save(Bitmap image, string name)
@@ -72,6 +104,48 @@ namespace EVLAVEL.Tests
         public static string[] Labels(Childwindow child)
         {
             return child.listOfusercntl.Select(tile => tile.labelpageno.Text).ToArray();
+        }
+
+        /// <summary>
+        /// Calls show, which opens modal boxes, and hands each box to answer as soon as it is shown;
+        /// answer must close it. Returns the boxes in the order that they were shown.
+        /// </summary>
+        public static List<Form> AnswerModalBoxes(Action show, Action<Form> answer)
+        {
+            List<Form> shown = new List<Form>();
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            bool leftOpen = false;
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    // A box that answer did not close is closed here, so that show returns.
+                    foreach (Form box in shown.Where(b => b.Visible && b.DialogResult == DialogResult.None))
+                    {
+                        leftOpen = true;
+                        box.Close();
+                    }
+                    Form next = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !before.Contains(f) && !shown.Contains(f));
+                    if (next != null)
+                    {
+                        shown.Add(next);
+                        answer(next);
+                    }
+                };
+                timer.Start();
+                show();
+            }
+            Assert.False(leftOpen, "a modal box stayed open after its answer");
+            return shown;
+        }
+
+        /// <summary>
+        /// The message of a box that MessageBox.Show opened (Mono's form keeps it in a field).
+        /// </summary>
+        public static string MessageOf(Form messageBox)
+        {
+            return (string)messageBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(messageBox);
         }
 
         /// <summary>
