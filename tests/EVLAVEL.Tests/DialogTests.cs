@@ -19,7 +19,7 @@ namespace EVLAVEL.Tests
                 {
                     versionTexts = new[] { "Version", "VersionNumber" }.Select(name => box.Controls.Find(name, true).Single().Text).ToArray();
                     ((Button)box.Controls.Find("OK", true).Single()).PerformClick();
-                }).ToArray();
+                });
                 Assert.IsType<HelpAboutForm>(shown.Single());
                 Assert.Equal(new[] { DefaultLocalizationStrings.IDS_NEEDEDVERSION + " :", "1.1.2.0" }, versionTexts);
             }

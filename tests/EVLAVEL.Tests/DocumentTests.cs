@@ -40,7 +40,7 @@ namespace EVLAVEL.Tests
         {
             string tiff = TestDocuments.WriteTiff(151, "long.tif");
             ScanApplication app = null;
-            Form[] shown = TestDocuments.AnswerModalBoxes(delegate { app = TestDocuments.Open(tiff); }, box => box.Close()).ToArray();
+            Form[] shown = TestDocuments.AnswerModalBoxes(delegate { app = TestDocuments.Open(tiff); }, box => box.Close());
             using (app)
             {
                 Childwindow document = (Childwindow)app.ActiveMdiChild;

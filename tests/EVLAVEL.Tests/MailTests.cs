@@ -51,7 +51,7 @@ namespace EVLAVEL.Tests
             Environment.SetEnvironmentVariable("MAPI_OUTBOX", outbox);
             using (ScanApplication app = TestDocuments.Open())
             {
-                Form[] shown = TestDocuments.AnswerModalBoxes(app.sendToolStripMenuItem.PerformClick, box => box.Close()).ToArray();
+                Form[] shown = TestDocuments.AnswerModalBoxes(app.sendToolStripMenuItem.PerformClick, box => box.Close());
                 Assert.Equal(DefaultLocalizationStrings.IDS_NO_IMG_FILE_SEND, TestDocuments.MessageOf(shown.Single()));
             }
             Assert.False(Directory.Exists(outbox) && Directory.EnumerateFileSystemEntries(outbox).Any());

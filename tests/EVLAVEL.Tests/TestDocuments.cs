@@ -110,7 +110,7 @@ namespace EVLAVEL.Tests
         /// Calls show, which opens modal boxes, and hands each box to answer as soon as it is shown;
         /// answer must close it. Returns the boxes in the order that they were shown.
         /// </summary>
-        public static List<Form> AnswerModalBoxes(Action show, Action<Form> answer)
+        public static Form[] AnswerModalBoxes(Action show, Action<Form> answer)
         {
             List<Form> shown = new List<Form>();
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
@@ -137,7 +137,7 @@ namespace EVLAVEL.Tests
                 show();
             }
             Assert.False(leftOpen, "a modal box stayed open after its answer");
-            return shown;
+            return shown.ToArray();
         }
 
         /// <summary>
