@@ -270,7 +270,7 @@ namespace EVLAVEL
             sInifilePath = string.Format("{0}\\{1}",sInifilePath, DefaultLocalizationStrings.IDS_INI_FILE_NAME);
             // The API copies the default into the buffer whenever no value is found, so the caller
             // always gets either translated or built-in text. The numeric result is not needed.
-            GetPrivateProfileString(Section, Key, sDefaultVal, temp, temp.MaxCapacity, sInifilePath);
+            GetPrivateProfileString(Section, Key, sDefaultVal, temp, temp.Capacity, sInifilePath);
             return temp.ToString();
         }
     }

@@ -85,7 +85,7 @@ namespace EVLAVEL
             {
                 StringBuilder tmpbuf = new StringBuilder("", 500);
 
-                InitINIFile.GetPrivateProfileString(Section, Key, sDefaultVal, tmpbuf, tmpbuf.MaxCapacity,
+                InitINIFile.GetPrivateProfileString(Section, Key, sDefaultVal, tmpbuf, tmpbuf.Capacity,
                     _appExecutingPath);
                 return tmpbuf.ToString();
             }

@@ -26,6 +26,9 @@ namespace EVLAVEL.Tests
             Assert.Equal("Fichier", iniFile.IniReadValue("STRINGS", "IDS_FILE", DefaultLocalizationStrings.IDS_FILE));
             Assert.Equal("Édition", iniFile.IniReadValue("STRINGS", "IDS_EDIT", DefaultLocalizationStrings.IDS_EDIT));
             Assert.Equal("&Tools", iniFile.IniReadValue("STRINGS", "IDS_TOOLS", DefaultLocalizationStrings.IDS_TOOLS));
+            File.WriteAllText(m_iniFile, "[STRINGS]\r\nIDS_TOOLS=" + new string('T', 60000) + "\r\n");
+            Assert.Equal(new string('T', 49999), iniFile.IniReadValue("STRINGS", "IDS_TOOLS", DefaultLocalizationStrings.IDS_TOOLS));
+            File.WriteAllText(m_iniFile, "[STRINGS]\r\nIDS_FILE=Fichier\r\n");
             using (ScanApplication app = new ScanApplication(new ArrayList()))
             {
                 Assert.Equal("Fichier", app.menuStrip1.Items[0].Text);

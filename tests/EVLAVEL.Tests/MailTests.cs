@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EVLAVEL;
@@ -71,6 +72,20 @@ namespace EVLAVEL.Tests
                 {
                     key.DeleteValue("");
                 }
+            }
+
+            // A longer mail path in the settings is read up to the 499 characters that the buffer holds.
+            string iniFile = Path.Combine(Path.GetDirectoryName(typeof(Win10).Assembly.Location), DefaultLocalizationStrings.IDS_INI_FILE_NAME);
+            File.WriteAllText(iniFile, "[STRINGS]\r\nIDS_MAILTO_REG_PATH=" + new string('m', 600) + "\r\n");
+            try
+            {
+                Win10 win10 = (Win10)Activator.CreateInstance(typeof(Win10), true);
+                RegistryUtil registry = (RegistryUtil)typeof(Win10).GetField("_regVar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(win10);
+                Assert.Equal(new string('m', 499), registry.SubKey);
+            }
+            finally
+            {
+                File.Delete(iniFile);
             }
         }
     }
