@@ -52,7 +52,7 @@ namespace EVLAVEL
         {
             StringBuilder temp = new StringBuilder("", 50000);
 
-            int i = InitINIFile.GetPrivateProfileString(Section, Key, sDefaultVal, temp, temp.MaxCapacity, m_sCurrentDirectoryPath);
+            int i = InitINIFile.GetPrivateProfileString(Section, Key, sDefaultVal, temp, temp.Capacity, m_sCurrentDirectoryPath);
             return temp.ToString();
         }
         public List<Picboxwitlabelcontrol> listtemp = new List<Picboxwitlabelcontrol>();
@@ -115,32 +115,46 @@ namespace EVLAVEL
                         arrangepagecontrolobj = new arrangepagecontrol();                        
 
                         arrangepagecontrolobj.pictureBoxarrpg.SizeMode = PictureBoxSizeMode.CenterImage;
-                        Image img = listtempcopy[i].picbox.Image;
-                        if (img == null)
+                        // A page whose image cannot be read keeps its place without a thumbnail,
+                        // so it is not dropped from the document on OK.
+                        try
                         {
-                            img = Image.FromFile(pngFilename);
+                            Image img = listtempcopy[i].picbox.Image;
+                            if (img == null)
+                            {
+                                img = Image.FromFile(pngFilename);
+                            }
+                            int w = img.Width;
+                            int h = img.Height;
+                            int imgWidth = arrangepagecontrolobj.pictureBoxarrpg.Width;
+                            int imgHeight = arrangepagecontrolobj.pictureBoxarrpg.Height;
+                            double widthRatio = (double)imgWidth / (double)w;
+                            double heightRatio = (double)imgHeight / (double)h;
+                            // Takes the smaller ratio so the thumbnail fits both dimensions. For
+                            // example, a 100x150 box and a 2480x3508 page give ratios 0.0403 and
+                            // 0.0428, so the thumbnail is 100x141.
+                            double ratio = widthRatio <= heightRatio ? widthRatio : heightRatio;
+                            // Clamps to 1 pixel, because a very thin page could truncate to a zero
+                            // size and GetThumbnailImage needs positive dimensions.
+                            w = ((int)(w * ratio) == 0) ? 1 : (int)(w * ratio);
+                            h = ((int)(h * ratio) == 0) ? 1 : (int)(h * ratio);
+
+                            arrangepagecontrolobj.dhcntrol = h;
+                            arrangepagecontrolobj.dwcntrol = w;                      
+
+                            // The abort callback never aborts, and it gets no callback data.
+                            thumb = img.GetThumbnailImage(w, h, new Image.GetThumbnailImageAbort(delegate { return false; }), IntPtr.Zero);
+                            // An image loaded from the file here is released, so the file is not held.
+                            if (img != listtempcopy[i].picbox.Image)
+                            {
+                                img.Dispose();
+                            }
+                            arrangepagecontrolobj.pictureBoxarrpg.Image = thumb;
                         }
-                        int w = img.Width;
-                        int h = img.Height;
-                        int imgWidth = arrangepagecontrolobj.pictureBoxarrpg.Width;
-                        int imgHeight = arrangepagecontrolobj.pictureBoxarrpg.Height;
-                        double widthRatio = (double)imgWidth / (double)w;
-                        double heightRatio = (double)imgHeight / (double)h;
-                        // Takes the smaller ratio so the thumbnail fits both dimensions. For
-                        // example, a 100x150 box and a 2480x3508 page give ratios 0.0403 and
-                        // 0.0428, so the thumbnail is 100x141.
-                        double ratio = widthRatio <= heightRatio ? widthRatio : heightRatio;
-                        // Clamps to 1 pixel, because a very thin page could truncate to a zero
-                        // size and GetThumbnailImage needs positive dimensions.
-                        w = ((int)(w * ratio) == 0) ? 1 : (int)(w * ratio);
-                        h = ((int)(h * ratio) == 0) ? 1 : (int)(h * ratio);
-
-                        arrangepagecontrolobj.dhcntrol = h;
-                        arrangepagecontrolobj.dwcntrol = w;                      
-
-                        // The abort callback never aborts, and it gets no callback data.
-                        thumb = img.GetThumbnailImage(w, h, new Image.GetThumbnailImageAbort(delegate { return false; }), IntPtr.Zero);
-                        arrangepagecontrolobj.pictureBoxarrpg.Image = thumb;
+                        catch (Exception e)
+                        {
+                            MessageBox.Show(e.ToString());
+                        }
                         arrangepagewindowpagenumber = listtempcopy[i].labelpageno.Text;
                         // The page number is formatted into the localized string.
                         // SaveArrangePageListToMainList later reads it back as the first run of
@@ -166,8 +180,8 @@ namespace EVLAVEL
             }
             catch (Exception e)
             {
-                // A failure stops the loop. Pages already added stay in both the panel and the
-                // list, still in step.
+                // Any other failure stops the loop. Pages already added stay in both the panel
+                // and the list, still in step.
                 MessageBox.Show(e.ToString());
             }            
         }
@@ -365,6 +379,15 @@ namespace EVLAVEL
             }
             
             arrSelctrl.Clear();
+            // The page controls shown are rebuilt below, so they and their thumbnails are released.
+            foreach (arrangepagecontrol page in listarrangepagecontrol)
+            {
+                if (page.pictureBoxarrpg.Image != null)
+                {
+                    page.pictureBoxarrpg.Image.Dispose();
+                }
+                page.Dispose();
+            }
             listarrangepagecontrol.Clear();
             flowLayoutPanelarrangepages.Controls.Clear();
             Arrangepagedatashow(childobject, childobject.listOfusercntl);            
@@ -434,8 +457,8 @@ namespace EVLAVEL
                 if (arrSelctrl.Contains(listarrangepagecontrol[--cntrlIdx]))
                 {
                     arrSelctrl.Remove(listarrangepagecontrol[cntrlIdx]);
-                    arrSelctrl[cntrlIdx].labelrrpg.ForeColor = System.Drawing.SystemColors.ControlText;
-                    arrSelctrl[cntrlIdx].BackColor = System.Drawing.SystemColors.Control;
+                    listarrangepagecontrol[cntrlIdx].labelrrpg.ForeColor = System.Drawing.SystemColors.ControlText;
+                    listarrangepagecontrol[cntrlIdx].BackColor = System.Drawing.SystemColors.Control;
                     return true;
                 }
                 listarrangepagecontrol[cntrlIdx].labelrrpg.ForeColor = System.Drawing.SystemColors.Window;

@@ -384,13 +384,15 @@ namespace EVLAVEL
                     {
                         // When the pointer comes back onto an already selected tile at a new
                         // position, the most recently added tile is unhighlighted and removed.
-                        // This shrinks the drag selection as the pointer retreats.
+                        // This shrinks the drag selection as the pointer retreats; the tile
+                        // becomes the new position, so moves within it remove nothing more.
                         arrangePageForm.curPosOnMove = arrangePageForm.flowLayoutPanelarrangepages.Controls.GetChildIndex(arrangepagecontrolobj);
                         if (arrangePageForm.curPosOnMove != arrangePageForm.prevPosOnMove)
                         {
                             arrangePageForm.arrSelctrl[arrangePageForm.arrSelctrl.Count - 1].labelrrpg.ForeColor = SystemColors.ControlText;
                             arrangePageForm.arrSelctrl[arrangePageForm.arrSelctrl.Count - 1].BackColor = SystemColors.Control;
                             arrangePageForm.arrSelctrl.Remove(arrangePageForm.arrSelctrl[arrangePageForm.arrSelctrl.Count - 1]);
+                            arrangePageForm.prevPosOnMove = arrangePageForm.curPosOnMove;
 
                         }
                     }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using EVLAVEL;
@@ -44,6 +45,64 @@ namespace EVLAVEL.Tests
                 Assert.Equal(document.GetElementsOfFlowLayout(), document.listOfusercntl);
                 Assert.Equal(3, document.numOfUserCtrl);
                 Assert.Equal("4pages.tif*", document.Text);
+            }
+        }
+
+        static void MoveOver(arrangepagecontrol page)
+        {
+            TestDocuments.Raise(page, "arrangepagecontrol_MouseMove", page, new MouseEventArgs(MouseButtons.Left, 0, 20, 20, 0));
+        }
+
+        [Fact]
+        public void DraggingOverPagesSelectsThemAndDraggingBackOrShiftUpDropsThemAgain()
+        {
+            using (ScanApplication app = TestDocuments.Open(TestDocuments.Tiff(4)))
+            {
+                Childwindow document = (Childwindow)app.ActiveMdiChild;
+                using (ArrangePageWindow dialog = new ArrangePageWindow(document, document.listOfusercntl))
+                {
+                    dialog.Show(app);
+                    arrangepagecontrol[] pages = dialog.listarrangepagecontrol.ToArray();
+                    // Down from page 1 over pages 2 and 3, then back onto page 2 and within it.
+                    SelectInDialog(dialog, "Page: 1");
+                    foreach (int page in new[] { 0, 1, 2, 1, 1 })
+                    {
+                        MoveOver(pages[page]);
+                    }
+                    Assert.Equal(new[] { pages[0], pages[1] }, dialog.arrSelctrl);
+
+                    // Up from page 3 onto page 2, then Shift+Up: page 2, above the first page chosen, is dropped.
+                    SelectInDialog(dialog, "Page: 3");
+                    MoveOver(pages[2]);
+                    MoveOver(pages[1]);
+                    TestDocuments.Raise(dialog, "ProcessCmdKey", new Message(), Keys.Shift | Keys.Up);
+                    Assert.Equal(new[] { pages[2] }, dialog.arrSelctrl);
+                    Assert.Equal(new[] { SystemColors.Control, SystemColors.Control, SystemColors.Highlight, SystemColors.Control }, pages.Select(p => p.BackColor));
+                }
+            }
+        }
+
+        [Fact]
+        public void APageWhoseThumbnailCannotBeReadStaysInTheArrangement()
+        {
+            using (ScanApplication app = TestDocuments.Open(TestDocuments.Tiff(3)))
+            {
+                Childwindow document = (Childwindow)app.ActiveMdiChild;
+                // Page 2 holds no image yet, and its thumbnail file is not an image.
+                Picboxwitlabelcontrol tile = document.listOfusercntl[1];
+                tile.picbox.Image = null;
+                File.WriteAllText(tile.picbox.ImageLocation, "not an image");
+                ArrangePageWindow dialog = null;
+                TestDocuments.AnswerModalBoxes(delegate { dialog = new ArrangePageWindow(document, document.listOfusercntl); }, box => box.Close());
+                using (dialog)
+                {
+                    dialog.Show(app);
+                    Assert.Equal(new[] { "Page: 1", "Page: 2", "Page: 3" }, dialog.listarrangepagecontrol.Select(c => c.labelrrpg.Text));
+                    SelectInDialog(dialog, "Page: 1");
+                    dialog.Delete.PerformClick();
+                    dialog.OK.PerformClick();
+                }
+                Assert.Equal(TestDocuments.Colors(2, 3), TestDocuments.ColorsOf(document));
             }
         }
 
