@@ -100,6 +100,8 @@ namespace EVLAVEL
         {
             if (label != null)
             {
+                // The badge image replaced below belongs to this label alone, so it is released.
+                System.Drawing.Image replaced = label.Image;
                 if (label.Text.Length == 2)
                 {
                     string labeltxtlen = label.Text;
@@ -126,7 +128,8 @@ namespace EVLAVEL
                     label.Width = label.Image.Width;
                     label.Height = label.Image.Height;
                 }
-                
+                if (replaced != null)
+                    replaced.Dispose();
             }
 
         }
@@ -159,10 +162,13 @@ namespace EVLAVEL
         {
             if (label != null)
             {
+                // The badge image replaced below belongs to this label alone, so it is released.
+                System.Drawing.Image replaced = label.Image;
                 if (label.Text.Length == 2)
                 {
                         System.Drawing.Image img1 = EVLAVEL.Properties.Resources.SelLabelCtrl;
-                        img1 = SetHighlightColor(img1);
+                        using (System.Drawing.Image resource = img1)
+                            img1 = SetHighlightColor(resource);
                         label.BackColor = System.Drawing.SystemColors.Control;
                         label.Image = ResizeImage(img1, label, 1.2);
                         label.Width = label.Image.Width;
@@ -173,7 +179,8 @@ namespace EVLAVEL
                 else if (label.Text.Length > 2)
                 {
                     System.Drawing.Image img = EVLAVEL.Properties.Resources.SelLabelCtrl;
-                    img = SetHighlightColor(img);
+                    using (System.Drawing.Image resource = img)
+                        img = SetHighlightColor(resource);
                     label.BackColor = System.Drawing.SystemColors.Control;
                     label.Image = ResizeImage(img, label, 1.4);
                     label.Width = label.Image.Width;
@@ -185,11 +192,14 @@ namespace EVLAVEL
                 {
                     label.BackColor = System.Drawing.SystemColors.Control;
                     System.Drawing.Image img = EVLAVEL.Properties.Resources.SelLabelCtrl;
-                    img = SetHighlightColor(img);
+                    using (System.Drawing.Image resource = img)
+                        img = SetHighlightColor(resource);
                     label.Image = img;
                     label.Width = label.Image.Width;
                     label.Height = label.Image.Height;
                 }
+                if (replaced != null)
+                    replaced.Dispose();
             }
         }   
         
@@ -233,7 +243,8 @@ namespace EVLAVEL
             ScanApplication father = (ScanApplication)child.MdiParent;
 
             // we cannot type cast the object to another object so we create new object of user control....!
-            Childwindow.pictureBoxusercntlSelected = new Picboxwitlabelcontrol();
+            Picboxwitlabelcontrol typeSample = new Picboxwitlabelcontrol();
+            Childwindow.pictureBoxusercntlSelected = typeSample;
             
             // The temporary instance only supplies the runtime types to compare sender against.
             // Sender's parent is then taken as the real tile.
@@ -252,6 +263,8 @@ namespace EVLAVEL
                 Childwindow.pictureBoxusercntlSelected = (Picboxwitlabelcontrol)Childwindow.pictureBoxusercntlSelected.labelpageno.Parent;
             
             }
+            // The temporary instance is needed only for the type checks above.
+            typeSample.Dispose();
          
             // Select-all is turned into an explicit list first, so the modifier branches below
             // work on real entries.
@@ -545,7 +558,8 @@ namespace EVLAVEL
             Childwindow child = (Childwindow)this.ParentForm;
             ScanApplication father = (ScanApplication)child.MdiParent;
 
-            Childwindow.pictureBoxusercntlSelected = new Picboxwitlabelcontrol();
+            Picboxwitlabelcontrol typeSample = new Picboxwitlabelcontrol();
+            Childwindow.pictureBoxusercntlSelected = typeSample;
             
             if (sender.GetType() == Childwindow.pictureBoxusercntlSelected.GetType())
             {
@@ -565,6 +579,8 @@ namespace EVLAVEL
                 Childwindow.pictureBoxusercntlSelected = (Picboxwitlabelcontrol)Childwindow.pictureBoxusercntlSelected.labelpageno.Parent;
 
             }
+            // The temporary instance is needed only for the type checks above.
+            typeSample.Dispose();
 
             // GET IMAGE SELECTED
 

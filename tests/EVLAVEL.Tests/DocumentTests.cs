@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -65,7 +66,10 @@ namespace EVLAVEL.Tests
                 Assert.False(app.deletePagesToolStripMenuItem.Enabled);
                 Assert.False(document.deleteToolStripMenuItem.Enabled);
 
+                // The badge that a click replaces is released.
+                Image badge = tiles[1].labelpageno.Image;
                 TestDocuments.Click(tiles[1], MouseButtons.Left);
+                Assert.Throws<ArgumentException>(() => badge.Width);
                 Assert.Equal(new[] { tiles[1] }, document.selectedControls);
                 Assert.Equal(new[] { SystemColors.Control, SystemColors.Highlight, SystemColors.Control }, tiles.Select(t => t.picbox.BackColor));
                 Assert.True(app.deletePagesToolStripMenuItem.Enabled);
