@@ -201,7 +201,8 @@ namespace EVLAVEL
         /* this function restores the saved previous file. */
         public void RestorePrevious()
         {
-            m_bitmapbeforeProcessing = m_currentBitmap;
+            // A copy, so that the save that disposes the previous image leaves the current one.
+            m_currentBitmap = new Bitmap(m_bitmapbeforeProcessing);
 
         }
 
@@ -214,6 +215,9 @@ namespace EVLAVEL
             bitmaptemp.RotateFlip(rotateFlipType);
             m_currentBitmap = (Bitmap)bitmaptemp.Clone();
             m_bitmapbeforeProcessing = (Bitmap)tempbitmap.Clone();
+            // Both are copied above, so the rotated clone and the replaced image are released.
+            bitmaptemp.Dispose();
+            tempbitmap.Dispose();
 
 
         }
@@ -231,10 +235,13 @@ namespace EVLAVEL
 
             Bitmap tempbitmap;
             tempbitmap = new Bitmap(m_currentBitmap);
+            tempbitmap.Dispose();
 
             // The image is turned by the negative detected angle to straighten it, and the
             // uncovered corners are filled with white.
             tempbitmap = oDeskew.RotateImage(m_currentBitmap, (float)(-dAngle), false, false, System.Drawing.Color.White);
+            // The straightened image replaces the current one, which is released.
+            m_currentBitmap.Dispose();
             m_currentBitmap = new Bitmap(tempbitmap);
             // The two fields get separate copies, so disposing tempbitmap leaves both usable.
             m_bitmapbeforeProcessing = new Bitmap(tempbitmap);
@@ -258,7 +265,7 @@ namespace EVLAVEL
         {
             // Values longer than the 50000-character buffer are cut off.
             StringBuilder temp = new StringBuilder("", 50000);
-            InitINIFile.GetPrivateProfileString(Section, Key, sDefaultVal, temp, temp.MaxCapacity, m_sCurrentDirectoryPath);
+            InitINIFile.GetPrivateProfileString(Section, Key, sDefaultVal, temp, temp.Capacity, m_sCurrentDirectoryPath);
             return temp.ToString();
         }
     }
