@@ -60,8 +60,7 @@ namespace EVLAVEL
             ChangeObject tempUNDOStruct = UndoActionsCollection.Pop();
             if (tempUNDOStruct.Action == ActionType.Delete)//last action was delete, so call AddPictureBox() to restore
             {
-                AddPictureBox(tempUNDOStruct);
-                return true;
+                return AddPictureBox(tempUNDOStruct);
             }
             else if (tempUNDOStruct.Action == ActionType.Insert)
             {
@@ -77,8 +76,7 @@ namespace EVLAVEL
             }
             else if (tempUNDOStruct.Action == ActionType.CutandPaste)//last action was cut and paste, so call AddPictureBox() to restore
             {
-                AddPictureBox(tempUNDOStruct);
-                return true;
+                return AddPictureBox(tempUNDOStruct);
             }
             // Any other action, such as Add, returns false after its record has been popped.
             return false;
@@ -90,7 +88,8 @@ namespace EVLAVEL
         /// Used to add pic box during undo process
         /// </summary>
         /// <param name="Undostruct">undo structure object</param>
-        public void AddPictureBox(ChangeObject Undostruct)
+        /// <returns>false if the page control could not be built and the record was kept</returns>
+        public bool AddPictureBox(ChangeObject Undostruct)
         {
             try
             {
@@ -103,7 +102,7 @@ namespace EVLAVEL
                 MessageBox.Show(scanAppEx.Message.ToString(), "e-STUDIO Scan Editor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 // The record is pushed back so the same undo can be tried again.
                 UndoActionsCollection.Push(Undostruct);
-                return;
+                return false;
             }
 
             Picboxwitlabelcontrolnew.picbox.ImageLocation = Undostruct.mUsercntl.picbox.ImageLocation;
@@ -202,6 +201,7 @@ namespace EVLAVEL
                 Undostruct.mchild.imageselectedvar = false;
                 scanApp.updatemainEditmenu();
             }
+            return true;
         }
 
 
