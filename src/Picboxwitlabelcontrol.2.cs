@@ -204,13 +204,14 @@ namespace EVLAVEL
             // With no attachments Files stays IntPtr.Zero and FileCount stays 0.
             if (m_attachments.Count > 0)
             msg.Files = GetAttachments(out msg.FileCount);
+            // Set before ShowDialog is released, so a send started as soon as it returns is refused.
+            bExecuting = true;
             // Released as soon as the message is built, so ShowDialog returns before MAPISendMail
             // shows its window.
             manualResetEvent.Set();
             
             //Sending Email using the default mail client
             int iError = 0;
-            bExecuting = true;
             // 0x1 is the same value as MAPI_LOGON_UI.
             iError = MAPIHelperInterop.MAPISendMail(IntPtr.Zero, ignore, msg, (0x8 | 0x1), 0);
             if (iError != 0)
@@ -387,8 +388,6 @@ namespace EVLAVEL
         public static bool WriteErrorLog(String logMessage)
         {
             bool retVal = false;
-            // Reset on every call because the file name is appended to this same field below;
-            // without the reset, paths would pile up.
             LogDirectory = Path.GetTempPath() + "eStudioScanEditor\\";
 
 
@@ -400,8 +399,10 @@ namespace EVLAVEL
             string finalMessage = BuildLogLine(currentDateTime, logMessage);
 
 
-            // One file per calendar day: the prefix, then the date as dd_MM_yyyy, then .txt.
-            LogDirectory = LogDirectory + "eStudioScan_Log" + LogFileName(DateTime.Now) + ".txt";
+            // One file per calendar day: the prefix, then the date as dd_MM_yyyy, then .txt. The
+            // name is built apart from the shared folder field, so threads logging at once each
+            // get the one file name.
+            string logFile = LogDirectory + "eStudioScan_Log" + LogFileName(DateTime.Now) + ".txt";
             lock (ErrorLog)
             {
                 StreamWriter logWriter = null;
@@ -409,7 +410,7 @@ namespace EVLAVEL
                 // logging never throws out of an exception handler.
                 try
                 {
-                    logWriter = new StreamWriter(LogDirectory, true);
+                    logWriter = new StreamWriter(logFile, true);
                     logWriter.WriteLine(finalMessage);
                     retVal = true;
                 }
