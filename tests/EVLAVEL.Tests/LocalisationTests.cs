@@ -8,7 +8,7 @@ namespace EVLAVEL.Tests
 {
     public class LocalisationTests : IDisposable
     {
-        readonly string m_iniFile = Path.Combine(Path.GetDirectoryName(typeof(InitINIFile).Assembly.Location), DefaultLocalizationStrings.IDS_INI_FILE_NAME);
+        readonly string m_iniFile = TestDocuments.IniFile;
 
         public void Dispose()
         {

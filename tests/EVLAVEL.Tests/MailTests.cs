@@ -75,8 +75,7 @@ namespace EVLAVEL.Tests
             }
 
             // A longer mail path in the settings is read up to the 499 characters that the buffer holds.
-            string iniFile = Path.Combine(Path.GetDirectoryName(typeof(Win10).Assembly.Location), DefaultLocalizationStrings.IDS_INI_FILE_NAME);
-            File.WriteAllText(iniFile, "[STRINGS]\r\nIDS_MAILTO_REG_PATH=" + new string('m', 600) + "\r\n");
+            File.WriteAllText(TestDocuments.IniFile, "[STRINGS]\r\nIDS_MAILTO_REG_PATH=" + new string('m', 600) + "\r\n");
             try
             {
                 Win10 win10 = (Win10)Activator.CreateInstance(typeof(Win10), true);
@@ -85,7 +84,7 @@ namespace EVLAVEL.Tests
             }
             finally
             {
-                File.Delete(iniFile);
+                File.Delete(TestDocuments.IniFile);
             }
         }
     }

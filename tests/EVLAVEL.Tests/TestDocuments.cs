@@ -19,6 +19,11 @@ namespace EVLAVEL.Tests
     {
         public static readonly Color[] PageColors = { Color.Red, Color.FromArgb(0, 128, 0), Color.Blue, Color.Yellow, Color.Magenta };
 
+        /// <summary>
+        /// The settings file that the program reads beside its assembly.
+        /// </summary>
+        public static readonly string IniFile = Path.Combine(Path.GetDirectoryName(typeof(InitINIFile).Assembly.Location), DefaultLocalizationStrings.IDS_INI_FILE_NAME);
+
         public static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "evlavel-tests", Guid.NewGuid().ToString());
