@@ -29,21 +29,21 @@ namespace EVLAVEL
         bool LoadLocStringVal()
         {
             m_sCurrentDirectoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            m_sCurrentDirectoryPath = string.Format("{0}\\{1}", m_sCurrentDirectoryPath, "LNR_STRINGS.ini");
+            m_sCurrentDirectoryPath = string.Format("{0}\\{1}", m_sCurrentDirectoryPath, DefaultLocalizationStrings.IDS_INI_FILE_NAME);
             string lsValue = "";
-            lsValue = IniReadValue("STRINGS", "IDS_MOVE_UP", "Move Up");
+            lsValue = IniReadValue("STRINGS", "IDS_MOVE_UP", DefaultLocalizationStrings.IDS_MOVE_UP);
             Moveup.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_MOVE_DOWN", "Move Down");
+            lsValue = IniReadValue("STRINGS", "IDS_MOVE_DOWN", DefaultLocalizationStrings.IDS_MOVE_DOWN);
             Movedown.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_RESET", "Reset");
+            lsValue = IniReadValue("STRINGS", "IDS_RESET", DefaultLocalizationStrings.IDS_RESET);
             Reset.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_DELETE", "Delete");
+            lsValue = IniReadValue("STRINGS", "IDS_DELETE", DefaultLocalizationStrings.IDS_DELETE);
             Delete.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_ARRANGE_PAGES_MO", "Arrange Pages");
+            lsValue = IniReadValue("STRINGS", "IDS_ARRANGE_PAGES_MO", DefaultLocalizationStrings.IDS_ARRANGE_PAGES_MO);
             this.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_OK", "OK");
+            lsValue = IniReadValue("STRINGS", "IDS_OK", DefaultLocalizationStrings.IDS_OK);
             OK.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_CANCEL", "Cancel");
+            lsValue = IniReadValue("STRINGS", "IDS_CANCEL", DefaultLocalizationStrings.IDS_CANCEL);
             Cancel.Text = lsValue;         
             return false;
         }
@@ -159,7 +159,7 @@ namespace EVLAVEL
                         // The page number is formatted into the localized string.
                         // SaveArrangePageListToMainList later reads it back as the first run of
                         // digits, so IDS_PAGE_NO must not put digits before {0}.
-                        string lsValue = IniReadValue("STRINGS", "IDS_PAGE_NO", "Page: {0}");
+                        string lsValue = IniReadValue("STRINGS", "IDS_PAGE_NO", DefaultLocalizationStrings.IDS_PAGE_NO);
                         lsValue = string.Format(lsValue, arrangepagewindowpagenumber);
                         arrangepagecontrolobj.labelrrpg.Text = lsValue;
                         arrangepagecontrolobj.Invalidate();

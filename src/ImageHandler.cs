@@ -19,7 +19,7 @@ namespace EVLAVEL
         public ImageHandler()
         {
             m_sCurrentDirectoryPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            m_sCurrentDirectoryPath = string.Format("{0}\\{1}", m_sCurrentDirectoryPath, "LNR_STRINGS.ini");
+            m_sCurrentDirectoryPath = string.Format("{0}\\{1}", m_sCurrentDirectoryPath, DefaultLocalizationStrings.IDS_INI_FILE_NAME);
 
         }
 
@@ -121,7 +121,7 @@ namespace EVLAVEL
                         // GDI+ save failures arrive as ExternalException and are reported as a
                         // full disk. The target file is left untouched.
                         m_bitmapbeforeProcessing.Dispose();
-                        MessageBox.Show(IniReadValue("STRINGS", "IDS_DISKFULL_MESSAGE", "Disk is full."), "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
+                        MessageBox.Show(IniReadValue("STRINGS", "IDS_DISKFULL_MESSAGE", DefaultLocalizationStrings.IDS_DISKFULL_MESSAGE), "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
                         ScanAppErrorHandler.WriteErrorLog(ex.Message); // log the exception.
                         return false;
                     }
@@ -187,7 +187,7 @@ namespace EVLAVEL
             catch (ExternalException tEx)
             {
                 // Only ExternalException is caught here. Other errors reach the caller.
-                MessageBox.Show(IniReadValue("STRINGS", "IDS_DISKFULL_MESSAGE", "Disk is full."), "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
+                MessageBox.Show(IniReadValue("STRINGS", "IDS_DISKFULL_MESSAGE", DefaultLocalizationStrings.IDS_DISKFULL_MESSAGE), "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
                 ScanAppErrorHandler.WriteErrorLog(tEx.Message); // log the exception.
             }
         }

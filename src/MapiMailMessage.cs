@@ -212,8 +212,7 @@ namespace EVLAVEL
             
             //Sending Email using the default mail client
             int iError = 0;
-            // 0x1 is the same value as MAPI_LOGON_UI.
-            iError = MAPIHelperInterop.MAPISendMail(IntPtr.Zero, ignore, msg, (0x8 | 0x1), 0);
+            iError = MAPIHelperInterop.MAPISendMail(IntPtr.Zero, ignore, msg, (0x8 | MAPIHelperInterop.MAPI_LOGON_UI), 0);
             if (iError != 0)
             {
                 _LogErrorMapi(iError);
@@ -274,7 +273,7 @@ namespace EVLAVEL
             {
                 // Failures while building the mail item are both logged and shown to the user.
                 ScanAppErrorHandler.WriteErrorLog(cExcption.Message.ToString());
-                MessageBox.Show(cExcption.Message.ToString(), "e-STUDIO Scan Editor", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(cExcption.Message.ToString(), GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
         }

@@ -45,7 +45,7 @@ namespace EVLAVEL
             {
                 child.bExeception = true;
                 InitINIFile settingini = new InitINIFile();
-                throw new ScanAppException(settingini.IniReadValue("STRINGS", "IDS_MAX_PAGES", "Reached to maximum number of pages supported."));
+                throw new ScanAppException(settingini.IniReadValue("STRINGS", "IDS_MAX_PAGES", DefaultLocalizationStrings.IDS_MAX_PAGES));
             }
             else
                 child.bExeception = false;
@@ -70,7 +70,7 @@ namespace EVLAVEL
         {
             m_sCurrentDirectoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-            m_sCurrentDirectoryPath = string.Format("{0}\\{1}", (object)m_sCurrentDirectoryPath, (object)"LNR_STRINGS.ini");
+            m_sCurrentDirectoryPath = string.Format("{0}\\{1}", m_sCurrentDirectoryPath, DefaultLocalizationStrings.IDS_INI_FILE_NAME);
         }
         /// <summary>
         /// Orders tiles by the numeric page badge, so a sort of selectedControls follows page order

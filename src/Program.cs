@@ -33,7 +33,7 @@ namespace EVLAVEL
             if (Process.GetProcesses().Count(p => p.ProcessName == thisprocessname) > 1)
             {
                 InitINIFile iniFile = new InitINIFile();
-                MessageBox.Show(iniFile.IniReadValue("STRINGS", "IDS_ANOTHER_INSTANCE", "Another instance is already running, the application will exit now."), "e-STUDIO Scan Editor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(iniFile.IniReadValue("STRINGS", "IDS_ANOTHER_INSTANCE", DefaultLocalizationStrings.IDS_ANOTHER_INSTANCE), GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 

@@ -71,9 +71,9 @@ namespace EVLAVEL
             _appExecutingPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // The settings file sits next to the executing assembly, for example
             // "C:\App\LNR_STRINGS.ini".
-            _appExecutingPath = string.Format("{0}\\{1}", _appExecutingPath, "LNR_STRINGS.ini");
+            _appExecutingPath = string.Format("{0}\\{1}", _appExecutingPath, DefaultLocalizationStrings.IDS_INI_FILE_NAME);
             // With no settings file or key, the mail lookup falls back to SOFTWARE\Clients\Mail.
-            _regVar.SubKey = IniReadValue("STRINGS", "IDS_MAILTO_REG_PATH", "SOFTWARE\\Clients\\Mail");
+            _regVar.SubKey = IniReadValue("STRINGS", "IDS_MAILTO_REG_PATH", DefaultLocalizationStrings.IDS_MAILTO_REG_PATH);
         }
 
         /// <summary>
