@@ -30,21 +30,13 @@ namespace EVLAVEL
         {
             m_sCurrentDirectoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             m_sCurrentDirectoryPath = string.Format("{0}\\{1}", m_sCurrentDirectoryPath, DefaultLocalizationStrings.IDS_INI_FILE_NAME);
-            string lsValue = "";
-            lsValue = IniReadValue("STRINGS", "IDS_MOVE_UP", DefaultLocalizationStrings.IDS_MOVE_UP);
-            Moveup.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_MOVE_DOWN", DefaultLocalizationStrings.IDS_MOVE_DOWN);
-            Movedown.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_RESET", DefaultLocalizationStrings.IDS_RESET);
-            Reset.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_DELETE", DefaultLocalizationStrings.IDS_DELETE);
-            Delete.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_ARRANGE_PAGES_MO", DefaultLocalizationStrings.IDS_ARRANGE_PAGES_MO);
-            this.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_OK", DefaultLocalizationStrings.IDS_OK);
-            OK.Text = lsValue;
-            lsValue = IniReadValue("STRINGS", "IDS_CANCEL", DefaultLocalizationStrings.IDS_CANCEL);
-            Cancel.Text = lsValue;         
+            Moveup.Text = IniReadValue("STRINGS", "IDS_MOVE_UP", DefaultLocalizationStrings.IDS_MOVE_UP);
+            Movedown.Text = IniReadValue("STRINGS", "IDS_MOVE_DOWN", DefaultLocalizationStrings.IDS_MOVE_DOWN);
+            Reset.Text = IniReadValue("STRINGS", "IDS_RESET", DefaultLocalizationStrings.IDS_RESET);
+            Delete.Text = IniReadValue("STRINGS", "IDS_DELETE", DefaultLocalizationStrings.IDS_DELETE);
+            this.Text = IniReadValue("STRINGS", "IDS_ARRANGE_PAGES_MO", DefaultLocalizationStrings.IDS_ARRANGE_PAGES_MO);
+            OK.Text = IniReadValue("STRINGS", "IDS_OK", DefaultLocalizationStrings.IDS_OK);
+            Cancel.Text = IniReadValue("STRINGS", "IDS_CANCEL", DefaultLocalizationStrings.IDS_CANCEL);
             return false;
         }
 
@@ -52,7 +44,7 @@ namespace EVLAVEL
         {
             StringBuilder temp = new StringBuilder("", 50000);
 
-            int i = InitINIFile.GetPrivateProfileString(Section, Key, sDefaultVal, temp, temp.Capacity, m_sCurrentDirectoryPath);
+            InitINIFile.GetPrivateProfileString(Section, Key, sDefaultVal, temp, temp.Capacity, m_sCurrentDirectoryPath);
             return temp.ToString();
         }
         public List<Picboxwitlabelcontrol> listtemp = new List<Picboxwitlabelcontrol>();
@@ -128,8 +120,8 @@ namespace EVLAVEL
                             int h = img.Height;
                             int imgWidth = arrangepagecontrolobj.pictureBoxarrpg.Width;
                             int imgHeight = arrangepagecontrolobj.pictureBoxarrpg.Height;
-                            double widthRatio = (double)imgWidth / (double)w;
-                            double heightRatio = (double)imgHeight / (double)h;
+                            double widthRatio = (double)imgWidth / w;
+                            double heightRatio = (double)imgHeight / h;
                             // Takes the smaller ratio so the thumbnail fits both dimensions. For
                             // example, a 100x150 box and a 2480x3508 page give ratios 0.0403 and
                             // 0.0428, so the thumbnail is 100x141.
@@ -196,9 +188,8 @@ namespace EVLAVEL
             if (!bReset)
             {
                 string strline = childobject.Text;
-                char[] ch = strline.ToLowerInvariant().ToCharArray();
                 // Appends the modified marker to the title only once.
-                if (ch.Contains('*'))
+                if (strline.Contains("*"))
                 {
                     childobject.Text = strline;
                 }
@@ -235,7 +226,6 @@ namespace EVLAVEL
             for (int i = 0; i < listarrangepagecontrolarg.Count; ++i)
             {
                 string inputString = listarrangepagecontrolarg[i].labelrrpg.Text;
-                int lengthString = inputString.Length;
                 string str = Regex.Match(inputString, @"\d+").Value;
                 if (listtempcopy[i].labelpageno.Text != str)
                 {
@@ -539,7 +529,6 @@ namespace EVLAVEL
                             arrSelctrl.Clear();
                             listarrangepagecontrol[cntrlIdx-1].labelrrpg.ForeColor = System.Drawing.SystemColors.Window;
                             listarrangepagecontrol[cntrlIdx-1].BackColor = System.Drawing.SystemColors.Highlight;
-                            listarrangepagecontrol[cntrlIdx-1].Focus();
                             listarrangepagecontrol[cntrlIdx-1].Focus();
                             arrSelctrl.Add(listarrangepagecontrol[cntrlIdx-1]);
                             arrSelctrl.Sort();

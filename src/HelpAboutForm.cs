@@ -22,21 +22,16 @@ namespace EVLAVEL
         private void LoadLocStringVal()
         {
             InitINIFile inst = new InitINIFile();
-            string sTmp = inst.IniReadValue("STRINGS", "IDS_NEEDEDVERSION", DefaultLocalizationStrings.IDS_NEEDEDVERSION);
             // The colon is added here, so a translated IDS_NEEDEDVERSION entry should not include
             // one.
-            Version.Text = sTmp + " :";
+            Version.Text = inst.IniReadValue("STRINGS", "IDS_NEEDEDVERSION", DefaultLocalizationStrings.IDS_NEEDEDVERSION) + " :";
 
-            sTmp = inst.IniReadValue("STRINGS", "IDS_COPYRIGHT", DefaultLocalizationStrings.IDS_COPYRIGHT);
-            Copyright.Text = sTmp;
+            Copyright.Text = inst.IniReadValue("STRINGS", "IDS_COPYRIGHT", DefaultLocalizationStrings.IDS_COPYRIGHT);
 
-            sTmp = inst.IniReadValue("STRINGS", "IDS_VERSION_INFORMATION", DefaultLocalizationStrings.IDS_VERSION_INFORMATION);
-            this.Text = sTmp;
+            this.Text = inst.IniReadValue("STRINGS", "IDS_VERSION_INFORMATION", DefaultLocalizationStrings.IDS_VERSION_INFORMATION);
 
-            sTmp = inst.IniReadValue("STRINGS", "IDS_LOCALIZE_VERSION", DefaultLocalizationStrings.IDS_LOCALIZE_VERSION);
-            LocalizeVersion.Text = sTmp + " :";
-            sTmp = inst.IniReadValue("STRINGS", "IDS_LOCALIZE_VERSION_NO", DefaultLocalizationStrings.IDS_LOCALIZE_VERSION_NO);
-            LocalizeVerNum.Text = sTmp;
+            LocalizeVersion.Text = inst.IniReadValue("STRINGS", "IDS_LOCALIZE_VERSION", DefaultLocalizationStrings.IDS_LOCALIZE_VERSION) + " :";
+            LocalizeVerNum.Text = inst.IniReadValue("STRINGS", "IDS_LOCALIZE_VERSION_NO", DefaultLocalizationStrings.IDS_LOCALIZE_VERSION_NO);
         }
 
         /// <summary>

@@ -109,7 +109,6 @@ namespace EVLAVEL
                                 // missing.
                                 File.Delete(tempFilePath);
                                 File.Move(tempfile, tempFilePath);
-                                bitmaptemp.Dispose();
                             }
                         }
                         else
@@ -166,8 +165,8 @@ namespace EVLAVEL
                     // gives ratios 0.5 and 0.125, so the thumbnail is 50x100.
                     int locationX = lSelectionPictureBoxusercntl.picbox.Width - 8;
                     int locationY = lSelectionPictureBoxusercntl.picbox.Height - 8;
-                    double nRatioX = (double)locationX / (double)nWidth;
-                    double nRatioY = (double)locationY / (double)nHeight;
+                    double nRatioX = (double)locationX / nWidth;
+                    double nRatioY = (double)locationY / nHeight;
                     double nRatio = (nRatioX <= nRatioY) ? nRatioX : nRatioY;
                     nWidth = (int)(nWidth * nRatio);
                     // Truncation can reach zero for very thin images, so each side is clamped to
@@ -208,18 +207,13 @@ namespace EVLAVEL
 
         public void RotateFlip(System.Drawing.RotateFlipType rotateFlipType)
         {
-            // The rotation is applied to a clone. A copy of the unrotated image becomes
+            // The rotation is applied to a clone, and the unrotated image becomes
             // BitmapBeforeProcessing.
-            Bitmap tempbitmap = m_currentBitmap;
-            Bitmap bitmaptemp = (Bitmap)tempbitmap.Clone();
-            bitmaptemp.RotateFlip(rotateFlipType);
-            m_currentBitmap = (Bitmap)bitmaptemp.Clone();
-            m_bitmapbeforeProcessing = (Bitmap)tempbitmap.Clone();
-            // Both are copied above, so the rotated clone and the replaced image are released.
-            bitmaptemp.Dispose();
-            tempbitmap.Dispose();
-
-
+            Bitmap unrotated = m_currentBitmap;
+            Bitmap rotated = (Bitmap)unrotated.Clone();
+            rotated.RotateFlip(rotateFlipType);
+            m_currentBitmap = rotated;
+            m_bitmapbeforeProcessing = unrotated;
         }
 
 
@@ -233,19 +227,14 @@ namespace EVLAVEL
             oDeskew.New(m_currentBitmap);
             double dAngle = oDeskew.GetSkewAngle();
 
-            Bitmap tempbitmap;
-            tempbitmap = new Bitmap(m_currentBitmap);
-            tempbitmap.Dispose();
-
             // The image is turned by the negative detected angle to straighten it, and the
             // uncovered corners are filled with white.
-            tempbitmap = oDeskew.RotateImage(m_currentBitmap, (float)(-dAngle), false, false, System.Drawing.Color.White);
+            Bitmap straightened = oDeskew.RotateImage(m_currentBitmap, (float)(-dAngle), false, false, System.Drawing.Color.White);
             // The straightened image replaces the current one, which is released.
             m_currentBitmap.Dispose();
-            m_currentBitmap = new Bitmap(tempbitmap);
-            // The two fields get separate copies, so disposing tempbitmap leaves both usable.
-            m_bitmapbeforeProcessing = new Bitmap(tempbitmap);
-            tempbitmap.Dispose();
+            m_currentBitmap = straightened;
+            // BitmapBeforeProcessing gets its own copy, which the next save disposes.
+            m_bitmapbeforeProcessing = new Bitmap(straightened);
         }
 
         private System.Drawing.Imaging.ImageCodecInfo GetEncoder(System.Drawing.Imaging.ImageFormat format)

@@ -168,7 +168,7 @@ namespace EVLAVEL
         /// </summary>
         private void Cleanup(ref MAPIHelperInterop.MapiMessage msg)
 	    {
-		    int size= Marshal.SizeOf(typeof(MapiFileDescriptor));;
+		    int size= Marshal.SizeOf(typeof(MapiFileDescriptor));
 			
 		    if (msg.Files!=IntPtr.Zero)
 		    {
@@ -211,8 +211,7 @@ namespace EVLAVEL
             manualResetEvent.Set();
             
             //Sending Email using the default mail client
-            int iError = 0;
-            iError = MAPIHelperInterop.MAPISendMail(IntPtr.Zero, ignore, msg, (0x8 | MAPIHelperInterop.MAPI_LOGON_UI), 0);
+            int iError = MAPIHelperInterop.MAPISendMail(IntPtr.Zero, ignore, msg, (0x8 | MAPIHelperInterop.MAPI_LOGON_UI), 0);
             if (iError != 0)
             {
                 _LogErrorMapi(iError);
@@ -241,7 +240,7 @@ namespace EVLAVEL
             {
                 // Attaches to a running Outlook when one exists, otherwise starts one through COM;
                 // a COM failure here is logged and the send is dropped.
-                if (Process.GetProcessesByName("OUTLOOK").Count() > 0)
+                if (Process.GetProcessesByName("OUTLOOK").Length > 0)
                 {
                     application = System.Runtime.InteropServices.Marshal.GetActiveObject("Outlook.Application") as Microsoft.Office.Interop.Outlook.Application;
                 }
@@ -252,7 +251,7 @@ namespace EVLAVEL
             }
             catch (System.Runtime.InteropServices.COMException cExcption)
             {
-                ScanAppErrorHandler.WriteErrorLog(cExcption.Message.ToString());
+                ScanAppErrorHandler.WriteErrorLog(cExcption.Message);
                 return;
             }
 
@@ -272,8 +271,8 @@ namespace EVLAVEL
             catch (System.Runtime.InteropServices.COMException cExcption)
             {
                 // Failures while building the mail item are both logged and shown to the user.
-                ScanAppErrorHandler.WriteErrorLog(cExcption.Message.ToString());
-                MessageBox.Show(cExcption.Message.ToString(), GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ScanAppErrorHandler.WriteErrorLog(cExcption.Message);
+                MessageBox.Show(cExcption.Message, GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
         }

@@ -140,7 +140,7 @@ namespace EVLAVEL
         /// </summary>
         public System.Drawing.Bitmap SetHighlightColor(System.Drawing.Image img)
         {
-            System.Drawing.Bitmap coloredImage = new System.Drawing.Bitmap((System.Drawing.Image)img);
+            System.Drawing.Bitmap coloredImage = new System.Drawing.Bitmap(img);
           
             for (int i = 0; i < coloredImage.Width; i++)
             {
@@ -223,7 +223,6 @@ namespace EVLAVEL
                 {
                     gr.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                     gr.DrawImage(imageFile, 0, 0, newWidth, newHeight);
-                    gr.Dispose();
                 }
                 return newImage;
             }
@@ -511,7 +510,6 @@ namespace EVLAVEL
         {
             mousePressed = false;
             Childwindow child = (Childwindow)this.ParentForm;
-            Control current_usercntrl = this.Parent;
 
             child.GetImagePreview(sender, e);
         }
@@ -759,7 +757,6 @@ namespace EVLAVEL
 
             }
             Control p = child.flowLayoutPanel1.Parent;
-            Type c = p.GetType();
             // Brings the panel's container to the front so the highlight changes are visible above
             // sibling controls.
             p.BringToFront();

@@ -33,7 +33,6 @@ namespace EVLAVEL
 
 
             DateTime currentDateTime = System.DateTime.Now;
-            String strCurrent = currentDateTime.ToString();
 
             CheckCreateLogDirectory(LogDirectory);
 
@@ -97,7 +96,7 @@ namespace EVLAVEL
             loglineBuilder.Append(LogFileEntryDateTime(currentDateTime));
             loglineBuilder.Append(logMessage);
 
-            loglineBuilder.Append(Environment.NewLine.ToString());
+            loglineBuilder.Append(Environment.NewLine);
 
             return loglineBuilder.ToString();
         }

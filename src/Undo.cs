@@ -99,7 +99,7 @@ namespace EVLAVEL
             }
             catch (ScanAppException scanAppEx)
             {
-                MessageBox.Show(scanAppEx.Message.ToString(), GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(scanAppEx.Message, GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 // The record is pushed back so the same undo can be tried again.
                 UndoActionsCollection.Push(Undostruct);
                 return false;
@@ -108,17 +108,7 @@ namespace EVLAVEL
             Picboxwitlabelcontrolnew.picbox.ImageLocation = Undostruct.mUsercntl.picbox.ImageLocation;
             Picboxwitlabelcontrolnew.Name = Undostruct.mUsercntl.Name;
             Picboxwitlabelcontrolnew.picbox.SizeMode = PictureBoxSizeMode.CenterImage;
-            Padding m_Padding = new Padding(16, 16, 16, 16);
-            m_Padding.Right = 0;
-            m_Padding.Left = 0;
-            m_Padding.Top = 0;
-            m_Padding.Bottom = 0;
-            Picboxwitlabelcontrolnew.picbox.Padding = m_Padding;
-
-            m_Padding.Right = 8;
-            m_Padding.Left = 8;
-            m_Padding.Top = 0;
-            m_Padding.Bottom = 0;
+            Picboxwitlabelcontrolnew.picbox.Padding = new Padding(0);
 
             if (Undostruct.Action == ActionType.CutandPaste)
             {
@@ -127,8 +117,7 @@ namespace EVLAVEL
                 // and index 0 is never moved.
                 if (Undostruct.nIndex > 0)
                 {
-                    int index = Undostruct.nIndex - (Undostruct.multiSelectCount - 1);
-                    Undostruct.nIndex = index;
+                    Undostruct.nIndex -= Undostruct.multiSelectCount - 1;
                 }
             }
 

@@ -36,15 +36,10 @@ namespace EVLAVEL
 
         private void pictureBoxarrpg_Paint(object sender, PaintEventArgs e)
         {
-            arrangepagecontrol arrangepagecontrolobj = new arrangepagecontrol();
-            Graphics graphicsobj = e.Graphics;
-            int width = arrangepagecontrolobj.pictureBoxarrpg.Width;
-            int height = arrangepagecontrolobj.pictureBoxarrpg.Height;
         }
         private void arrangepagecontrol_mouseclick(object sender, MouseEventArgs e)
         {
             Type senderType = sender.GetType();
-            String type = senderType.ToString();
 
             ArrangePageWindow arrangePageForm = (ArrangePageWindow)this.ParentForm;
 
@@ -126,13 +121,13 @@ namespace EVLAVEL
                 {
                     // listarrangepagecontrol is indexed by panel child index, so its order must
                     // match the panel's.
-                    for (Y = (int)arrangePageForm.clickPos; Y <= (int)X; Y++)
+                    for (Y = arrangePageForm.clickPos; Y <= X; Y++)
                         arrangePageForm.arrSelctrl.Add(arrangePageForm.listarrangepagecontrol[Y]);
 
                 }
                 else
                 {
-                    for (Y = (int)X; Y <= (int)arrangePageForm.clickPos; Y++)
+                    for (Y = X; Y <= arrangePageForm.clickPos; Y++)
                         arrangePageForm.arrSelctrl.Add(arrangePageForm.listarrangepagecontrol[Y]);
                 }
                 arrangePageForm.arrSelctrl.Sort();
