@@ -50,7 +50,7 @@ namespace EVLAVEL
         public List<Picboxwitlabelcontrol> listtemp = new List<Picboxwitlabelcontrol>();
         public List<Picboxwitlabelcontrol> listtempcopy = new List<Picboxwitlabelcontrol>();
         public List<arrangepagecontrol> listarrangepagecontrol = new List<arrangepagecontrol>();
-        public List<arrangepagecontrol> listarrangepagecontroltemperory;
+        public List<arrangepagecontrol> listarrangepagecontrolinitial;
         public List<arrangepagecontrol> arrSelctrl = new List<arrangepagecontrol>();
         public Image thumb;
 
@@ -79,10 +79,10 @@ namespace EVLAVEL
 
             // Shallow copy of the initial arrangement. The list is a new one, but the page
             // controls are the same instances.
-            listarrangepagecontroltemperory = new List<arrangepagecontrol>(listarrangepagecontrol); 
+            listarrangepagecontrolinitial = new List<arrangepagecontrol>(listarrangepagecontrol); 
         }
 
-        List<Picboxwitlabelcontrol> temp = new List<Picboxwitlabelcontrol>();
+        List<Picboxwitlabelcontrol> arrangedPages = new List<Picboxwitlabelcontrol>();
 
         /// <summary>
         /// Builds one thumbnail control per page, in document order. Panel child index i and
@@ -198,7 +198,7 @@ namespace EVLAVEL
                     childobject.Text = strline + "*";
                 }
 
-                childobject.UpdateWorkspace(temp);
+                childobject.UpdateWorkspace(arrangedPages);
             }
 
             else if (childobject != null)
@@ -214,15 +214,15 @@ namespace EVLAVEL
         }
 
         /// <summary>
-        /// Rebuilds temp as the original page controls in their current arranged order. Deleted
-        /// pages are left out because the loop runs over the arranged list only.
+        /// Rebuilds arrangedPages as the original page controls in their current arranged order.
+        /// Deleted pages are left out because the loop runs over the arranged list only.
         /// </summary>
         public void SaveArrangePageListToMainList(List<arrangepagecontrol> listarrangepagecontrolarg)
         {
             
             Childwindow childobject = (Childwindow)((ScanApplication)Owner).ActiveMdiChild;
 
-            temp.Clear();
+            arrangedPages.Clear();
             for (int i = 0; i < listarrangepagecontrolarg.Count; ++i)
             {
                 string inputString = listarrangepagecontrolarg[i].labelrrpg.Text;
@@ -232,11 +232,11 @@ namespace EVLAVEL
                     // Page numbers are 1-based, and listtempcopy keeps the original order, so page
                     // n is listtempcopy[n - 1]. For example, the label "Page: 3" maps to index 2.
                     int numStr = Convert.ToInt32(str) - 1;
-                    temp.Insert(i, listtempcopy[numStr]);
+                    arrangedPages.Insert(i, listtempcopy[numStr]);
                 }
                 else
                 {
-                    temp.Insert(i, listtempcopy[i]);
+                    arrangedPages.Insert(i, listtempcopy[i]);
                 }
             }
 

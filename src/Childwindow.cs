@@ -23,9 +23,9 @@ namespace EVLAVEL
         /// The number of live tiles; the tiles count themselves in and out.
         /// </summary>
         public int numOfUserCtrl;
-        public bool bExeception;
+        public bool bException;
         public bool multiselect;
-        public bool slectallfromchild;
+        public bool selectallfromchild;
         public bool selectallpasteover;
         public bool mouseEvent;
         public bool formevent;
@@ -80,7 +80,7 @@ namespace EVLAVEL
                     }
                     catch (ScanAppException scanAppEx)
                     {
-                        MessageBox.Show(scanAppEx.Message, GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(scanAppEx.Message, GlobalErrorString.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         break;
                     }
                     image.SelectActiveFrame(frames, i);
@@ -209,7 +209,7 @@ namespace EVLAVEL
             }
             selectedControls.Clear();
             multiselect = false;
-            slectallfromchild = false;
+            selectallfromchild = false;
             imageselectedvar = false;
             SelectionPictureBoxusercntl = null;
             UpdateContextMenuStripDetails();
@@ -228,7 +228,7 @@ namespace EVLAVEL
                 tile.picbox.BackColor = SystemColors.Highlight;
                 tile.SelLabelCtrl(tile.labelpageno);
             }
-            slectallfromchild = true;
+            selectallfromchild = true;
             selectallpasteover = false;
             multiselect = true;
             imageselectedvar = true;

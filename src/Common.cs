@@ -238,7 +238,7 @@ namespace EVLAVEL
         public const string IDS_MAIL_WIN10_SUPPORT_ERROR = "This feature is not available on this version of windows.";
     }
 
-    class GloabalErrorStirng
+    class GlobalErrorString
     {
         public const string ERROR_WINDOW_NAME = "e-STUDIO Scan Editor";
     }

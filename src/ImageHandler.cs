@@ -218,10 +218,10 @@ namespace EVLAVEL
 
 
         /// <summary>
-        /// This function is to deskrew the input image. Deskrewing is rotating the image to a straight position if the image is skrewed.
+        /// This function is to deskew the input image. Deskewing is rotating the image to a straight position if the image is skewed.
         /// </summary>
         /// <param name="rotateFlipType">We dont need this right now</param>
-        public void DeSkrew(System.Drawing.RotateFlipType rotateFlipType)
+        public void DeSkew(System.Drawing.RotateFlipType rotateFlipType)
         {
             gmseDeskew oDeskew = new gmseDeskew();
             oDeskew.New(m_currentBitmap);

@@ -193,9 +193,9 @@ namespace EVLAVEL
         }
 
         /// <summary>
-        /// ignore is passed on as the parent window handle for the mail dialog.
+        /// hwnd is passed on as the parent window handle for the mail dialog.
         /// </summary>
-        private void ShowMail(System.IntPtr ignore)
+        private void ShowMail(System.IntPtr hwnd)
         {
             MAPIHelperInterop.MapiMessage msg = new MAPIHelperInterop.MapiMessage();
 
@@ -211,7 +211,7 @@ namespace EVLAVEL
             manualResetEvent.Set();
             
             //Sending Email using the default mail client
-            int iError = MAPIHelperInterop.MAPISendMail(IntPtr.Zero, ignore, msg, (0x8 | MAPIHelperInterop.MAPI_LOGON_UI), 0);
+            int iError = MAPIHelperInterop.MAPISendMail(IntPtr.Zero, hwnd, msg, (0x8 | MAPIHelperInterop.MAPI_LOGON_UI), 0);
             if (iError != 0)
             {
                 _LogErrorMapi(iError);
@@ -249,9 +249,9 @@ namespace EVLAVEL
                     application = (Microsoft.Office.Interop.Outlook.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
                 }
             }
-            catch (System.Runtime.InteropServices.COMException cExcption)
+            catch (System.Runtime.InteropServices.COMException comException)
             {
-                ScanAppErrorHandler.WriteErrorLog(cExcption.Message);
+                ScanAppErrorHandler.WriteErrorLog(comException.Message);
                 return;
             }
 
@@ -268,11 +268,11 @@ namespace EVLAVEL
                 eMail.Attachments.Add(sSource, iAttachType, iPosition, sDisplayName);
                 application = null;
             }
-            catch (System.Runtime.InteropServices.COMException cExcption)
+            catch (System.Runtime.InteropServices.COMException comException)
             {
                 // Failures while building the mail item are both logged and shown to the user.
-                ScanAppErrorHandler.WriteErrorLog(cExcption.Message);
-                MessageBox.Show(cExcption.Message, GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ScanAppErrorHandler.WriteErrorLog(comException.Message);
+                MessageBox.Show(comException.Message, GlobalErrorString.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
         }

@@ -43,12 +43,12 @@ namespace EVLAVEL
             // counted, the 151st throws.
             if (child.numOfUserCtrl >= 150) // Max limit of pages is only 150 for RAW formats 
             {
-                child.bExeception = true;
+                child.bException = true;
                 InitINIFile settingini = new InitINIFile();
                 throw new ScanAppException(settingini.IniReadValue("STRINGS", "IDS_MAX_PAGES", DefaultLocalizationStrings.IDS_MAX_PAGES));
             }
             else
-                child.bExeception = false;
+                child.bException = false;
 
             // Dispose undoes this increment, so the count stays equal to the number of live tiles
             // built through this overload.
@@ -80,10 +80,10 @@ namespace EVLAVEL
         /// </summary>
         public int CompareTo(Picboxwitlabelcontrol b)
         {
-            int stored = Convert.ToInt32(this.labelpageno.Text);
-            int parent = Convert.ToInt32(b.labelpageno.Text);
+            int thisPage = Convert.ToInt32(this.labelpageno.Text);
+            int otherPage = Convert.ToInt32(b.labelpageno.Text);
 
-            return stored.CompareTo(parent);
+            return thisPage.CompareTo(otherPage);
         }
 
         private void LabelPageno_paint(object sender, PaintEventArgs e)
@@ -267,7 +267,7 @@ namespace EVLAVEL
          
             // Select-all is turned into an explicit list first, so the modifier branches below
             // work on real entries.
-            if (child.slectallfromchild)
+            if (child.selectallfromchild)
             {
                  child.selectedControls.Clear();
                  child.selectedControls.AddRange(child.listOfusercntl);
@@ -284,7 +284,7 @@ namespace EVLAVEL
             if ((e.Button == MouseButtons.Left) && (ModifierKeys & Keys.Control) == Keys.Control )
             {
                 child.multiselect = true;
-                child.slectallfromchild = false;
+                child.selectallfromchild = false;
                 List<Picboxwitlabelcontrol> data;
                 bool colourchange = false;
                 data = child.GetElementsOfFlowLayout();
@@ -348,7 +348,7 @@ namespace EVLAVEL
 
                 // Shift-click rebuilds the selection from scratch, so every old highlight is
                 // cleared before the range is painted.
-                if (child.slectallfromchild)
+                if (child.selectallfromchild)
                 {
                     for ( int i = 0; i < child.selectedControls.Count; i++ )
                     {
@@ -368,7 +368,7 @@ namespace EVLAVEL
                 child.selectedControls.Clear();
                
                 child.multiselect = true;
-                child.slectallfromchild = false;
+                child.selectallfromchild = false;
                 int currentClickedIndex;
 
                 currentClickedIndex = child.flowLayoutPanel1.Controls.GetChildIndex(Childwindow.pictureBoxusercntlSelected);
@@ -446,7 +446,7 @@ namespace EVLAVEL
             {
                 child.selectedControls.Clear();
                 child.multiselect = false;
-                child.slectallfromchild = false;
+                child.selectallfromchild = false;
 
                 for (int i = 0; i < listofdata.Count; i++)
                 {
@@ -582,7 +582,7 @@ namespace EVLAVEL
 
             // GET IMAGE SELECTED
 
-            bool isAllTrue = child.slectallfromchild;
+            bool selectAllWasOn = child.selectallfromchild;
             int selectedIndex = 0;
             child.formevent = false;
 
@@ -614,9 +614,9 @@ namespace EVLAVEL
 
                 // When select-all has been replaced by a paste-over, a right-click no longer
                 // counts as select-all.
-                if (isAllTrue == true && child.selectallpasteover == true)
+                if (selectAllWasOn == true && child.selectallpasteover == true)
                 {
-                    child.slectallfromchild = false;
+                    child.selectallfromchild = false;
                 }
 
                 if (child.selectedControls.Count == 0)
@@ -626,7 +626,7 @@ namespace EVLAVEL
 
                 // With no group selection, a right-click selects only the clicked page, like a
                 // left click.
-                if ((child.multiselect == false) && (child.slectallfromchild == false))
+                if ((child.multiselect == false) && (child.selectallfromchild == false))
                 {
 
                     for (int i = 0; i < listofdata.Count; i++)
@@ -660,7 +660,7 @@ namespace EVLAVEL
                 {
                     List<Picboxwitlabelcontrol> data = child.GetElementsOfFlowLayout();
                     // Select-all is still live, so every page is painted selected.
-                    if (isAllTrue && child.selectallpasteover == false)
+                    if (selectAllWasOn && child.selectallpasteover == false)
                     {
                         for (int i = 0; i < data.Count; i++)
                         {
@@ -686,7 +686,7 @@ namespace EVLAVEL
             { 
 
                 // When Multiple Pages handled with Shift Key , Mouse Left click should not reset the selected Pages.
-                if (child.slectallfromchild || ((child.multiselect == true) &&
+                if (child.selectallfromchild || ((child.multiselect == true) &&
                     (child.selectedControls.Contains(Childwindow.pictureBoxusercntlSelected))))
                 {
                     if (e.Clicks == 1)
@@ -707,7 +707,7 @@ namespace EVLAVEL
                     }
                     child.selectedControls.Clear();
 
-                    child.slectallfromchild = false;
+                    child.selectallfromchild = false;
                     child.multiselect = false;
 
                     listofdata = child.GetElementsOfFlowLayout();

@@ -98,7 +98,7 @@ namespace EVLAVEL
 
         private void tiltSkewToolStripButton_Click(object sender, EventArgs e)
         {
-            m_imageHandler.DeSkrew(RotateFlipType.RotateNoneFlipNone);
+            m_imageHandler.DeSkew(RotateFlipType.RotateNoneFlipNone);
             SaveChangedPage(1);
         }
     }

@@ -33,7 +33,7 @@ namespace EVLAVEL
             if (Process.GetProcesses().Count(p => p.ProcessName == thisprocessname) > 1)
             {
                 InitINIFile iniFile = new InitINIFile();
-                MessageBox.Show(iniFile.IniReadValue("STRINGS", "IDS_ANOTHER_INSTANCE", DefaultLocalizationStrings.IDS_ANOTHER_INSTANCE), GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(iniFile.IniReadValue("STRINGS", "IDS_ANOTHER_INSTANCE", DefaultLocalizationStrings.IDS_ANOTHER_INSTANCE), GlobalErrorString.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 

@@ -16,7 +16,7 @@ namespace EVLAVEL
         /// <summary>
         /// Serialises appends to the shared log file from the UI thread and worker threads.
         /// </summary>
-        private static readonly object ErrorLog = new object();
+        private static readonly object LogLock = new object();
         public void Application_ThreadException(System.Object sender, System.Threading.ThreadExceptionEventArgs e)
         {
             WriteErrorLog(GetExceptionInfo(e.Exception));
@@ -43,7 +43,7 @@ namespace EVLAVEL
             // name is built apart from the shared folder field, so threads logging at once each
             // get the one file name.
             string logFile = LogDirectory + "eStudioScan_Log" + LogFileName(DateTime.Now) + ".txt";
-            lock (ErrorLog)
+            lock (LogLock)
             {
                 StreamWriter logWriter = null;
                 // Every failure is swallowed and reported only through the false return, so

@@ -142,7 +142,7 @@ namespace EVLAVEL
             this.IsMdiContainer = true;
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "ScanApplication";
-            this.Text = GloabalErrorStirng.ERROR_WINDOW_NAME;
+            this.Text = GlobalErrorString.ERROR_WINDOW_NAME;
             this.MdiChildActivate += new System.EventHandler(this.ScanApplication_MdiChildActivate);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();

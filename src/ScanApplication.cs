@@ -126,7 +126,7 @@ namespace EVLAVEL
             if ((child == null) || (child.listOfusercntl.Count == 0))
             {
                 MessageBox.Show(m_iniFile.IniReadValue("STRINGS", "IDS_NO_IMG_FILE_SEND", DefaultLocalizationStrings.IDS_NO_IMG_FILE_SEND),
-                    GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    GlobalErrorString.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 

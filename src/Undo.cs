@@ -99,7 +99,7 @@ namespace EVLAVEL
             }
             catch (ScanAppException scanAppEx)
             {
-                MessageBox.Show(scanAppEx.Message, GloabalErrorStirng.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(scanAppEx.Message, GlobalErrorString.ERROR_WINDOW_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 // The record is pushed back so the same undo can be tried again.
                 UndoActionsCollection.Push(Undostruct);
                 return false;

@@ -53,15 +53,15 @@ namespace EVLAVEL
 
         public static Win10 Instance { get { return _instance; } }
 
-        static readonly bool _isReadStone3_Or_Above;
+        static readonly bool _isRedstone3_Or_Above;
 
-        public static bool IsReadStone3_Or_Above { get { return _isReadStone3_Or_Above; } }
+        public static bool IsRedstone3_Or_Above { get { return _isRedstone3_Or_Above; } }
 
         static Win10()
         {
             _instance = new Win10();
             // Only major version 10 counts, so build 16170 on any other major version gives false.
-            _isReadStone3_Or_Above = Environment.OSVersion.Version.Major == 10
+            _isRedstone3_Or_Above = Environment.OSVersion.Version.Major == 10
                             && Environment.OSVersion.Version.Build >= 16170;
         }
 

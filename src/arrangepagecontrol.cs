@@ -29,15 +29,15 @@ namespace EVLAVEL
         public int CompareTo(arrangepagecontrol b)
         {
             ArrangePageWindow arrangePageForm = (ArrangePageWindow)this.ParentForm;
-            int currentPos = arrangePageForm.flowLayoutPanelarrangepages.Controls.GetChildIndex(this);
-            int parentPos = arrangePageForm.flowLayoutPanelarrangepages.Controls.GetChildIndex(b);
-            return currentPos.CompareTo(parentPos);
+            int thisPos = arrangePageForm.flowLayoutPanelarrangepages.Controls.GetChildIndex(this);
+            int otherPos = arrangePageForm.flowLayoutPanelarrangepages.Controls.GetChildIndex(b);
+            return thisPos.CompareTo(otherPos);
         }
 
         private void pictureBoxarrpg_Paint(object sender, PaintEventArgs e)
         {
         }
-        private void arrangepagecontrol_mouseclick(object sender, MouseEventArgs e)
+        private void arrangepagecontrol_MouseDown(object sender, MouseEventArgs e)
         {
             Type senderType = sender.GetType();
 
@@ -221,8 +221,8 @@ namespace EVLAVEL
                 return;
             }
             int index = ArrangePageWindowfrm.arrSelctrl.Count - 1;
-            int Ca1 = ArrangePageWindowfrm.flowLayoutPanelarrangepages.Controls.GetChildIndex(ArrangePageWindowfrm.arrSelctrl[index]);
-            if (Ca1 == ArrangePageWindowfrm.flowLayoutPanelarrangepages.Controls.Count - 1)
+            int pos = ArrangePageWindowfrm.flowLayoutPanelarrangepages.Controls.GetChildIndex(ArrangePageWindowfrm.arrSelctrl[index]);
+            if (pos == ArrangePageWindowfrm.flowLayoutPanelarrangepages.Controls.Count - 1)
             {
 
             if (index == 0 && ArrangePageWindowfrm.listarrangepagecontrol.Count == 1)
@@ -243,8 +243,8 @@ namespace EVLAVEL
                 // means there is room to move down.
                 for (int i = index - 1; i >= 0; i--)
                 {
-                    int Ca2 = ArrangePageWindowfrm.flowLayoutPanelarrangepages.Controls.GetChildIndex(ArrangePageWindowfrm.arrSelctrl[i]);
-                    if (Ca2 != Ca1 - 1)
+                    int nextPos = ArrangePageWindowfrm.flowLayoutPanelarrangepages.Controls.GetChildIndex(ArrangePageWindowfrm.arrSelctrl[i]);
+                    if (nextPos != pos - 1)
                     {
                         ArrangePageWindowfrm.Movedown.Enabled = true;
                         return;
@@ -252,7 +252,7 @@ namespace EVLAVEL
                     else
                     {
                         ArrangePageWindowfrm.Movedown.Enabled = false;
-                        Ca1 = Ca2;
+                        pos = nextPos;
                     }
                   }
              }
@@ -275,8 +275,8 @@ namespace EVLAVEL
                 ArrangePageWindowfrm.Delete.Enabled = false;
                 return;
             }
-            int Ca1 = ArrangePageWindowfrm.flowLayoutPanelarrangepages.Controls.GetChildIndex(ArrangePageWindowfrm.arrSelctrl[0]);
-            if (Ca1 == 0)
+            int pos = ArrangePageWindowfrm.flowLayoutPanelarrangepages.Controls.GetChildIndex(ArrangePageWindowfrm.arrSelctrl[0]);
+            if (pos == 0)
             {
                 if (ArrangePageWindowfrm.arrSelctrl.Count == 1 && ArrangePageWindowfrm.listarrangepagecontrol.Count == 1)
                 {
@@ -290,11 +290,11 @@ namespace EVLAVEL
                 if (ArrangePageWindowfrm.arrSelctrl.Count == 1)
                     ArrangePageWindowfrm.Moveup.Enabled = false;
 
-                // Ca1 is 0 here, so the walk starts at the second selected tile.
-                for (int i = Ca1 + 1; i < ArrangePageWindowfrm.arrSelctrl.Count; i++)
+                // pos is 0 here, so the walk starts at the second selected tile.
+                for (int i = pos + 1; i < ArrangePageWindowfrm.arrSelctrl.Count; i++)
                 {
-                    int Ca2 = ArrangePageWindowfrm.flowLayoutPanelarrangepages.Controls.GetChildIndex(ArrangePageWindowfrm.arrSelctrl[i]);
-                    if (Ca2 != Ca1 + 1)
+                    int nextPos = ArrangePageWindowfrm.flowLayoutPanelarrangepages.Controls.GetChildIndex(ArrangePageWindowfrm.arrSelctrl[i]);
+                    if (nextPos != pos + 1)
                     {
                         ArrangePageWindowfrm.Moveup.Enabled = true;
                         return;
@@ -302,7 +302,7 @@ namespace EVLAVEL
                     else
                     {
                         ArrangePageWindowfrm.Moveup.Enabled = false;
-                        Ca1 = Ca2;
+                        pos = nextPos;
                     }
                 }
             }
@@ -457,7 +457,7 @@ namespace EVLAVEL
             this.pictureBoxarrpg.Size = new System.Drawing.Size(55, 48);
             this.pictureBoxarrpg.TabIndex = 0;
             this.pictureBoxarrpg.TabStop = false;
-            this.pictureBoxarrpg.MouseDown += new System.Windows.Forms.MouseEventHandler(this.arrangepagecontrol_mouseclick);
+            this.pictureBoxarrpg.MouseDown += new System.Windows.Forms.MouseEventHandler(this.arrangepagecontrol_MouseDown);
             this.pictureBoxarrpg.MouseUp += new System.Windows.Forms.MouseEventHandler(this.arrangepagecontrol_MouseUp);
             // 
             // labelrrpg
@@ -469,7 +469,7 @@ namespace EVLAVEL
             this.labelrrpg.Size = new System.Drawing.Size(31, 13);
             this.labelrrpg.TabIndex = 1;
             this.labelrrpg.Text = "pgno";
-            this.labelrrpg.MouseDown += new System.Windows.Forms.MouseEventHandler(this.arrangepagecontrol_mouseclick);
+            this.labelrrpg.MouseDown += new System.Windows.Forms.MouseEventHandler(this.arrangepagecontrol_MouseDown);
             this.labelrrpg.MouseUp += new System.Windows.Forms.MouseEventHandler(this.arrangepagecontrol_MouseUp);
             // 
             // arrangepagecontrol
@@ -480,7 +480,7 @@ namespace EVLAVEL
             this.Controls.Add(this.pictureBoxarrpg);
             this.Name = "arrangepagecontrol";
             this.Size = new System.Drawing.Size(165, 77);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.arrangepagecontrol_mouseclick);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.arrangepagecontrol_MouseDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.arrangepagecontrol_MouseMove);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.arrangepagecontrol_MouseUp);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxarrpg)).EndInit();

@@ -12,7 +12,7 @@ namespace EVLAVEL.Tests
         static void SelectInDialog(ArrangePageWindow dialog, string label)
         {
             arrangepagecontrol page = dialog.listarrangepagecontrol.First(c => c.labelrrpg.Text == label);
-            TestDocuments.Raise(page, "arrangepagecontrol_mouseclick", page.labelrrpg, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            TestDocuments.Raise(page, "arrangepagecontrol_MouseDown", page.labelrrpg, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         }
 
         [Fact]
