@@ -104,13 +104,11 @@ namespace EVLAVEL
                 System.Drawing.Image replaced = label.Image;
                 if (label.Text.Length == 2)
                 {
-                    string labeltxtlen = label.Text;
                         System.Drawing.Image img1 = ((System.Drawing.Image)(resources.GetObject("labelpageno.Image")));
                         label.BackColor = System.Drawing.SystemColors.Control;
                         label.Image = ResizeImage(img1, label, 1.2);
                         label.Width = label.Image.Width;
                         label.Height = label.Image.Height;
-                    img1.Dispose();
                     }
                 else if (label.Text.Length > 2)
                 {
@@ -119,7 +117,6 @@ namespace EVLAVEL
                     label.Image = ResizeImage(img, label, 1.4);
                     label.Width = label.Image.Width;
                     label.Height = label.Image.Height;
-                    img.Dispose();
                 }
                 else
                 {
@@ -173,7 +170,6 @@ namespace EVLAVEL
                         label.Image = ResizeImage(img1, label, 1.2);
                         label.Width = label.Image.Width;
                         label.Height = label.Image.Height;
-                    img1.Dispose();
                 }
                 
                 else if (label.Text.Length > 2)
@@ -185,7 +181,6 @@ namespace EVLAVEL
                     label.Image = ResizeImage(img, label, 1.4);
                     label.Width = label.Image.Width;
                     label.Height = label.Image.Height;
-                    img.Dispose();
                 }
                
                 else
