@@ -7,7 +7,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Threading;
 using System.Diagnostics;
-using System.Linq;
 
 namespace EVLAVEL
 {
