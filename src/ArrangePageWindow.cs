@@ -186,16 +186,8 @@ namespace EVLAVEL
             // arrangement is pushed to the workspace.
             if (!bReset)
             {
-                string strline = childobject.Text;
                 // Appends the modified marker to the title only once.
-                if (strline.Contains("*"))
-                {
-                    childobject.Text = strline;
-                }
-                else
-                {
-                    childobject.Text = strline + "*";
-                }
+                childobject.MarkChanged();
 
                 childobject.UpdateWorkspace(arrangedPages);
             }

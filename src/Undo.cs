@@ -169,15 +169,8 @@ namespace EVLAVEL
           
             #region Builds the title of the MDI child - related to save 
 
-            string titleTxt = Undostruct.mchild.Text;
-            if (null != titleTxt)
-            {
-                // The asterisk marks unsaved changes and is added only once.
-                if (!titleTxt.Contains("*"))
-                {
-                    Undostruct.mchild.Text = titleTxt + "*";
-                }
-            }
+            // The asterisk marks unsaved changes and is added only once.
+            Undostruct.mchild.MarkChanged();
 
             #endregion //Builds the title of the MDI child - related to save            
 
